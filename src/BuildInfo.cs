@@ -2,6 +2,9 @@ using MelonLoader;
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+[assembly: AssemblyTitle( CompositeModLittle.BuildInfo.Name )]
+[assembly: AssemblyVersion( CompositeModLittle.BuildInfo.AssemblyVersion )]
+[assembly: MelonInfo( typeof( CompositeModLittle.CompositeMod ), CompositeModLittle.BuildInfo.Name, CompositeModLittle.BuildInfo.Version, CompositeModLittle.BuildInfo.Author, CompositeModLittle.BuildInfo.DownloadLink )]
 namespace CompositeModLittle
 {
     /// <summary>

@@ -42,8 +42,7 @@ namespace CompositeModLittle {
             // A count of zero or less adds no backpacks.
             if ( Settings.options.numTechnicalBackpack > 0 ) {
 
-                // Runs count + 1 times, so a setting of 2 adds 3 backpacks.
-                for ( int i = 0; i < ( Settings.options.numTechnicalBackpack + 1 ); i++ )
+                for ( int i = 0; i < Settings.options.numTechnicalBackpack; i++ )
                     GameUtils.PlayerManager.InstantiateItemInPlayerInventory( "GEAR_TechnicalBackpack", false );
             }
 

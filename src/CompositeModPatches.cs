@@ -2,7 +2,6 @@ using System;
 using HarmonyLib;
 using Il2Cpp;
 using UnityEngine;
-using static CompositeModLittle.CompositeModHUD;
 #pragma warning disable CS8600, CS8601, CS8602, CS8604, CS8618, CS0642 // 禁用相关警告以避免不必要的警告
 namespace CompositeModLittle {
 	internal static class CompositeModPatches {

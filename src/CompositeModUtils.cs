@@ -2,11 +2,12 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using static CompositeModLittle.GearItemName;
-using static CompositeModLittle.InterfaceUtils;
 using static CompositeModLittle.Message;
 
 namespace CompositeModLittle
 {
+    using static InterfaceUtils;
+
     internal class CompositeModUtils
     {
         private static float m_SpawnAiChance = 10f;

@@ -12,9 +12,9 @@ namespace CompositeModLittle {
         /// <summary>
         /// Location is the MelonLoader assembly file, so the first ".." steps to its folder and the
         /// second to that folder's parent. C:\Game\MelonLoader\MelonLoader.dll gives C:\Game\Mods.
-        /// The separators assume Windows.
+        /// Path.Combine uses the platform's separator.
         /// </summary>
-        public static readonly string MOD_DIR = Path.GetFullPath( typeof( MelonMod ).Assembly.Location + @"\..\..\Mods" );
+        public static readonly string MOD_DIR = Path.GetFullPath( Path.Combine( typeof( MelonMod ).Assembly.Location, "..", "..", "Mods" ) );
 
         private static bool m_ModIsBeta = false;
 

@@ -1,4 +1,3 @@
-using CompositeModLittle.Components;
 using UnityEngine;
 using Il2Cpp;
 using UnityEngine.SceneManagement;

@@ -1,6 +1,5 @@
 using ModSettings;
 using System.Reflection;
-using GameUtils;
 using UnityEngine;
 
 namespace CompositeModLittle
