@@ -104,6 +104,12 @@ namespace Il2Cpp
             m_Panel_IceFishing = ui.AddComponent<Panel_IceFishing>();
             m_Panel_HUD.m_Sprite_Crosshair = ui.AddComponent<UISprite>();
             m_Panel_HUD.m_PlayerDamageEventsGrid = ui.AddComponent<UIGrid>();
+            m_Panel_HUD.m_PlayerDamageEventPrefab = new GameObject("PlayerDamageEvent");
+            PlayerDamageEvent damageEvent = m_Panel_HUD.m_PlayerDamageEventPrefab.AddComponent<PlayerDamageEvent>();
+            damageEvent.m_DamageName = damageEvent.gameObject.AddComponent<UILabel>();
+            damageEvent.m_DamageType = damageEvent.gameObject.AddComponent<UILabel>();
+            damageEvent.m_Icon = damageEvent.gameObject.AddComponent<UISprite>();
+            damageEvent.m_Background = damageEvent.gameObject.AddComponent<UISprite>();
             m_Panel_Container.m_Label_ContainerCapacity = ui.AddComponent<UILabel>();
             m_Panel_Map.m_LastUpdatedLabel = ui.AddComponent<UILabel>();
             m_Panel_Map.m_WorldMapObject = ui.AddComponent<WorldMapObject>();
