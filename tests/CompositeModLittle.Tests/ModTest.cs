@@ -35,6 +35,7 @@ public abstract class ModTest
     {
         Host.Start();
         GameManager.Reset();
+        GearManager.m_Prefabs.Clear();
         Input.EndFrame();
         foreach (FieldInfo field in typeof(CompositeModSettings).GetFields(BindingFlags.Public | BindingFlags.Instance))
             field.SetValue(Settings.options, field.GetValue(s_Defaults));
