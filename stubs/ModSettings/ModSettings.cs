@@ -31,8 +31,10 @@ namespace ModSettings
                 foreach (JsonProperty property in doc.RootElement.EnumerateObject())
                 {
                     FieldInfo field = GetType().GetField(property.Name);
-                    if (field != null)
-                        field.SetValue(this, property.Value.Deserialize(field.FieldType, s_JsonOptions));
+                    if (field == null)
+                        continue;
+                    field.SetValue(this, property.Value.Deserialize(field.FieldType, s_JsonOptions));
+                    Console.WriteLine($"[ModSettings] {property.Name} = {field.GetValue(this)} (from {Path.GetFileName(JsonPath)})");
                 }
             }
             Pages.Add(this);

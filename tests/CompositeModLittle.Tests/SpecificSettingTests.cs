@@ -8,6 +8,7 @@ public class SpecificSettingTests : ModTest
 {
     [Theory]
     [InlineData(4, 0.4f)]
+    [InlineData(1, 0.1f)]
     [InlineData(0, 0.5f)]
     public void FuelHoursBurned_DividesTheLampsBurnedHours(int option, float expected)
     {
@@ -48,30 +49,33 @@ public class SpecificSettingTests : ModTest
         }
     }
 
-    [Fact]
-    public void ClothingDrySpeed_MultipliesDrying()
+    [Theory]
+    [InlineData(5, 90f)]
+    [InlineData(1, 98f)]
+    public void ClothingDrySpeed_MultipliesDrying(int option, float expected)
     {
-        Options.clothingDrySpeed = 5;
+        Options.clothingDrySpeed = option;
         ClothingItem coat = New<ClothingItem>();
         coat.m_PercentWet = 100f;
         coat.Dry(2f);
-        Assert.Equal(90f, coat.m_PercentWet);
+        Assert.Equal(expected, coat.m_PercentWet);
     }
 
-    [Fact]
-    public void NoiseMakerDamage_MultipliesDamageAndRadius()
+    [Theory]
+    [InlineData(3, 150f, 15f)]
+    [InlineData(1, 50f, 5f)]
+    public void NoiseMakerDamage_MultipliesDamageAndRadius(int option, float damage, float radius)
     {
-        Options.noiseMakerDamage = 3;
+        Options.noiseMakerDamage = option;
         NoiseMakerItem noiseMaker = New<NoiseMakerItem>();
         noiseMaker.Awake();
-        Assert.Equal(150f, noiseMaker.m_AIDamageInflictionInRadius);
-        Assert.Equal(15f, noiseMaker.m_AIDamageRadius);
+        Assert.Equal(damage, noiseMaker.m_AIDamageInflictionInRadius);
+        Assert.Equal(radius, noiseMaker.m_AIDamageRadius);
     }
 
     [Fact]
     public void EvolvingTime_AddsExtraFrames_NotPastTheEvolveTime()
     {
-        Options.evolvingTime = 3;
         GameManager.GetWeatherComponent().m_IsIndoorScene = true;
         float deltaTime = Time.deltaTime;
         Time.deltaTime = 30f;
@@ -79,7 +83,10 @@ public class SpecificSettingTests : ModTest
         {
             EvolveItem hide = New<EvolveItem>();
             hide.Update();
-            Assert.Equal(0.3f, hide.m_TimeSpentEvolvingGameHours, 4);
+            Assert.Equal(0.1f, hide.m_TimeSpentEvolvingGameHours, 4);
+            Options.evolvingTime = 3;
+            hide.Update();
+            Assert.Equal(0.4f, hide.m_TimeSpentEvolvingGameHours, 4);
             hide.m_TimeSpentEvolvingGameHours = 24f;
             hide.Update();
             Assert.Equal(24.1f, hide.m_TimeSpentEvolvingGameHours, 4);
@@ -90,23 +97,27 @@ public class SpecificSettingTests : ModTest
         }
     }
 
-    [Fact]
-    public void FishingNextCatchTime_ScalesTheWait()
+    [Theory]
+    [InlineData(50, 90f)]
+    [InlineData(0, 60f)]
+    public void FishingNextCatchTime_ScalesTheWait(int option, float expected)
     {
-        Options.fishingNextCatchTime = 50;
+        Options.fishingNextCatchTime = option;
         IceFishingHole hole = New<IceFishingHole>();
         hole.m_MinCatchMinutes = hole.m_MaxCatchMinutes = 60f;
         hole.SetNextCatchTime();
-        Assert.Equal(90f, hole.m_NextCatchTimeMinutes);
+        Assert.Equal(expected, hole.m_NextCatchTimeMinutes);
     }
 
-    [Fact]
-    public void MaxRockCachesPerRegion_AddsToTheRegionsMaximum()
+    [Theory]
+    [InlineData(10, 15)]
+    [InlineData(0, 5)]
+    public void MaxRockCachesPerRegion_AddsToTheRegionsMaximum(int option, int expected)
     {
-        Options.maxRockCachesPerRegion = 10;
+        Options.maxRockCachesPerRegion = option;
         RockCacheManager manager = New<RockCacheManager>();
         manager.Start();
-        Assert.Equal(15, manager.m_MaxRockCachesPerRegion);
+        Assert.Equal(expected, manager.m_MaxRockCachesPerRegion);
     }
 
     [Theory]
