@@ -44,6 +44,11 @@ namespace Il2Cpp
             GearMessage.m_Messages.Clear();
             ConsoleManager.m_Spawned.Clear();
             GameAudioManager.m_NumGUIErrors = 0;
+            FlyMode.m_Enabled = false;
+            GunItem.m_ForceNoJam = false;
+            ThreeDaysOfNight.s_Active = false;
+            IceCrackingManager.m_FellThroughIce = IceCrackingManager.m_WarningActive = false;
+            HUDManager.s_HideCrossHairs = true;
             InterfaceManager.Reset();
         }
 

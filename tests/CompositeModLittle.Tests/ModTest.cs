@@ -37,6 +37,7 @@ public abstract class ModTest
         GameManager.Reset();
         GearManager.m_Prefabs.Clear();
         Input.EndFrame();
+        Time.deltaTime = 0.02f;
         foreach (FieldInfo field in typeof(CompositeModSettings).GetFields(BindingFlags.Public | BindingFlags.Instance))
             field.SetValue(Settings.options, field.GetValue(s_Defaults));
     }

@@ -39,14 +39,7 @@ public class SpecificSettingTests : ModTest
         Options.fireBurnDurationHours = 3;
         Assert.Equal(4.5f, wood.GetModifiedBurnDurationHours(0.5f));
         ThreeDaysOfNight.s_Active = true;
-        try
-        {
-            Assert.Equal(9f, wood.GetModifiedBurnDurationHours(0.5f));
-        }
-        finally
-        {
-            ThreeDaysOfNight.s_Active = false;
-        }
+        Assert.Equal(9f, wood.GetModifiedBurnDurationHours(0.5f));
     }
 
     [Theory]
@@ -77,24 +70,16 @@ public class SpecificSettingTests : ModTest
     public void EvolvingTime_AddsExtraFrames_NotPastTheEvolveTime()
     {
         GameManager.GetWeatherComponent().m_IsIndoorScene = true;
-        float deltaTime = Time.deltaTime;
         Time.deltaTime = 30f;
-        try
-        {
-            EvolveItem hide = New<EvolveItem>();
-            hide.Update();
-            Assert.Equal(0.1f, hide.m_TimeSpentEvolvingGameHours, 4);
-            Options.evolvingTime = 3;
-            hide.Update();
-            Assert.Equal(0.4f, hide.m_TimeSpentEvolvingGameHours, 4);
-            hide.m_TimeSpentEvolvingGameHours = 24f;
-            hide.Update();
-            Assert.Equal(24.1f, hide.m_TimeSpentEvolvingGameHours, 4);
-        }
-        finally
-        {
-            Time.deltaTime = deltaTime;
-        }
+        EvolveItem hide = New<EvolveItem>();
+        hide.Update();
+        Assert.Equal(0.1f, hide.m_TimeSpentEvolvingGameHours, 4);
+        Options.evolvingTime = 3;
+        hide.Update();
+        Assert.Equal(0.4f, hide.m_TimeSpentEvolvingGameHours, 4);
+        hide.m_TimeSpentEvolvingGameHours = 24f;
+        hide.Update();
+        Assert.Equal(24.1f, hide.m_TimeSpentEvolvingGameHours, 4);
     }
 
     [Theory]
@@ -244,7 +229,6 @@ public class SpecificSettingTests : ModTest
         shooter.m_Weapon = New<vp_FPSWeapon>();
         shooter.Fire();
         Assert.True(GunItem.m_ForceNoJam);
-        GunItem.m_ForceNoJam = false;
     }
 
     [Fact]
@@ -259,7 +243,6 @@ public class SpecificSettingTests : ModTest
         HUDManager.s_HideCrossHairs = false;
         Player.m_ItemInHands = NewGear("GEAR_KeroseneLamp", typeof(KeroseneLampItem));
         HUDManager.UpdateCrosshair();
-        HUDManager.s_HideCrossHairs = true;
         Assert.Equal(0f, InterfaceManager.m_Panel_HUD.m_Sprite_Crosshair.alpha);
     }
 

@@ -90,14 +90,12 @@ public class SurvivorTests : ModTest
     public void NoIceCracking_SkipsTheIceTriggersAndWarning(bool option, bool cracked)
     {
         Options.noIceCracking = option;
-        IceCrackingManager.m_FellThroughIce = IceCrackingManager.m_WarningActive = false;
         New<IceCrackingWarningTrigger>().OnTriggerEnter();
         New<IceCrackingTrigger>().OnTriggerEnter();
         IceCrackingManager.m_WarningActive = true;
         IceCrackingManager.UpdateHUDWarning();
         Assert.Equal(cracked, IceCrackingManager.m_FellThroughIce);
         Assert.Equal(cracked, HUDMessage.m_Messages.Count == 1);
-        IceCrackingManager.m_FellThroughIce = IceCrackingManager.m_WarningActive = false;
     }
 
     [Theory]
