@@ -260,7 +260,8 @@ namespace CompositeModLittle {
 
             if ( gi.m_FoodItem || gi.m_Cookable ) {
 
-                gi.m_FoodItem.m_TimeToEatSeconds = m_UsingItemTime;
+                if ( gi.m_FoodItem )
+                    gi.m_FoodItem.m_TimeToEatSeconds = m_UsingItemTime;
                 return;
             }
 

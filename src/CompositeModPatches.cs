@@ -368,7 +368,7 @@ namespace CompositeModLittle {
 							break;
 						case ClimbingState.ClimbingDown:
 						case ClimbingState.ClimbingDownDamaged:
-							__instance.m_ClimbSpeed = 0f;
+							__instance.m_ClimbSpeed *= num;
 							break;
 					}
 				}

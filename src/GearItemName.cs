@@ -405,23 +405,21 @@ internal class GearItemName
 
     /// <summary>
     /// Picks a category in proportion to its weight. With weights 10, 20 and a total of 30, a roll
-    /// of 0 to 10 picks the first and 11 to 30 the second.
+    /// of 0 to 9 picks the first and 10 to 29 the second.
     /// </summary>
     internal List<string> GetRandomNameList()
     {
-        // The upper bound is exclusive for ints, so adding 1 makes the total itself a possible
-        // roll.
-        int weight = UnityEngine.Random.Range(0, GetItemNameListsTotalWeight() + 1);
+        // The upper bound is exclusive for ints, so the roll stays below the total.
+        int weight = UnityEngine.Random.Range(0, GetItemNameListsTotalWeight());
         int currentWeight = 0;
         foreach (var pair in m_GearItemListsWeightDict)
         {
             currentWeight += pair.Value;
-            // A zero-weight list can still be returned when the roll is 0 and it comes first,
-            // because the test is "less than or equal".
-            if (weight <= currentWeight) return pair.Key;
+            // "Less than" never returns a zero-weight list.
+            if (weight < currentWeight) return pair.Key;
         }
-        // Reached only when the dictionary is empty, so callers must handle a null list before
-        // Init.
+        // Reached only when the dictionary is empty (before Init) or every weight is 0, so callers
+        // must handle a null list.
         return null;
     }
 
@@ -571,14 +569,14 @@ internal class GearItemName
     }
 
     /// <summary>
-    /// A prefix match also accepts Unity clone names such as "GEAR_Rifle(Clone)", and also any
-    /// longer name, so "GEAR_Rifle" matches "GEAR_RifleAmmoBox".
+    /// A prefix match also accepts Unity clone names such as "GEAR_Rifle(Clone)", but no other
+    /// longer name, so "GEAR_Rifle" does not match "GEAR_RifleAmmoBox".
     /// </summary>
     internal static bool GearNameCheck(GearItem gi, string giName)
     {
         if (string.IsNullOrEmpty(giName) || gi == null) return false;
         if (!giName.StartsWith("GEAR_")) giName = "GEAR_" + giName;
-        return gi.gameObject.name.Equals(giName) || gi.gameObject.name.StartsWith(giName);
+        return gi.gameObject.name.Equals(giName) || gi.gameObject.name.StartsWith(giName + "(");
     }
 
     /// <summary>

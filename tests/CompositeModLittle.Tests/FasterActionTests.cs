@@ -90,6 +90,9 @@ public class FasterActionTests : ModTest
         Assert.Equal(0.8f, water.m_WaterSupply.m_TimeToDrinkSeconds);
         Assert.Equal(0.8f, food.m_FoodItem.m_TimeToEatSeconds);
         Assert.Equal(0.8f, pills.m_FirstAidItem.m_TimeToUseSeconds);
+        GearItem cookable = NewGear("GEAR_CoffeeTin", typeof(Cookable));
+        Player.UseInventoryItem(cookable);
+        Assert.Equal(cookable, Player.m_ItemInHands);
 
         GearItem tool = NewGear("GEAR_Tool", typeof(CanOpeningItem), typeof(CharcoalItem), typeof(KeroseneLampItem));
         tool.ManualUpdate();

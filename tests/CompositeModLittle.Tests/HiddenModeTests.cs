@@ -130,6 +130,13 @@ public class HiddenModeTests : ModTest
     }
 
     [Fact]
+    public void GearNameCheck_TakesCloneNames_ButNotALongerName()
+    {
+        Assert.True(GearItemName.GearNameCheck(NewGear("GEAR_Rifle(Clone)"), "Rifle"));
+        Assert.False(GearItemName.GearNameCheck(NewGear("GEAR_RifleAmmoBox"), "GEAR_Rifle"));
+    }
+
+    [Fact]
     public void FastPickup_PicksUpWhatTheCameraSees_ButNotLitLightsPlacedBedsOrSetSnares()
     {
         GearItem Place(GearItem gi, float z)

@@ -41,8 +41,8 @@ public class SurvivorTests : ModTest
 
     [Theory]
     [InlineData(ClimbingState.ClimbingUp, 3f)]
-    [InlineData(ClimbingState.ClimbingDown, 0f)]
-    public void PlayerClimbSpeed_SpeedsClimbingUp_AndStopsClimbingDown(ClimbingState state, float expected)
+    [InlineData(ClimbingState.ClimbingDown, 3f)]
+    public void PlayerClimbSpeed_SpeedsClimbingUpAndDown(ClimbingState state, float expected)
     {
         Options.playerClimbSpeed = 1.5f;
         PlayerClimbRope rope = New<PlayerClimbRope>();
