@@ -58,7 +58,7 @@ namespace CompositeModLittle {
             // an AssemblyTitleAttribute, or this throws.
             Assembly assembly = Assembly.LoadFrom( path );
             Version version = assembly.GetName().Version;
-            string title = ( (AssemblyTitleAttribute)assembly.GetCustomAttribute( typeof( AssemblyTitleAttribute ) ) ).Title;
+            string title = assembly.GetCustomAttribute<AssemblyTitleAttribute>().Title;
             string versionStr = $" [v{version.Major}.{version.Minor}.{version.Build}]";
 
             switch ( type ) {
@@ -72,10 +72,10 @@ namespace CompositeModLittle {
 
         public static bool DllModFileVersionIsEligible( string fileName, string minVersion ) {
 
-            Version miniVersionTarget = Assembly.LoadFrom( Path.Combine( MOD_DIR, fileName ) ).GetName().Version;
-            Version miniVersionReal = new Version( minVersion );
+            Version fileVersion = Assembly.LoadFrom( Path.Combine( MOD_DIR, fileName ) ).GetName().Version;
+            Version minimumVersion = new Version( minVersion );
 
-            if ( miniVersionTarget < miniVersionReal )
+            if ( fileVersion < minimumVersion )
                 return false;
             else
                 return true;
