@@ -182,9 +182,8 @@ namespace CompositeModLittle {
 		static class CML_Panel_Map_RefreshLastUpdateTimeLabel_Patch {
 			static void Postfix(Panel_Map __instance) {
 				if (!Settings.options.showPlayerXYZPos || !InterfaceUtils.Panel_Map.IsEnabled()) return;
-				string pos_str = Message.GetPlayerPositionString();
 				// The player position is appended after the original has set the label text.
-				__instance.m_LastUpdatedLabel.text += pos_str;
+				__instance.m_LastUpdatedLabel.text += Message.GetPlayerPositionString();
 			}
 		}
 		[HarmonyPatch(typeof(HUDManager), nameof(HUDManager.ShouldHideCrossHairs))]
@@ -340,13 +339,13 @@ namespace CompositeModLittle {
 			}
 		}
 		[HarmonyPatch(typeof(PlayerMovement), nameof(PlayerMovement.GetWindMovementMultiplier))]
-		static class CML_PlayerMovement_GetWindMovementMultiplier__Patch {
+		static class CML_PlayerMovement_GetWindMovementMultiplier_Patch {
 			static void Postfix(ref float __result) {
 				if (Settings.options.playerMoveSpeed > 1f) {
 					// The factor is rounded to one decimal before use, so 1.26 becomes 1.3. Values
 					// of 1 or below leave the wind multiplier unchanged.
-					float num = Mathf.Round(Settings.options.playerMoveSpeed * 10f) / 10f;
-					__result *= num;
+					float factor = Mathf.Round(Settings.options.playerMoveSpeed * 10f) / 10f;
+					__result *= factor;
 				}
 			}
 		}
@@ -358,17 +357,17 @@ namespace CompositeModLittle {
 			static void Postfix(PlayerClimbRope __instance) {
 				if (Settings.options.playerClimbSpeed > 1f) {
 					// Climbing speed uses the same one-decimal rounding as movement speed.
-					var num = Mathf.Round(Settings.options.playerClimbSpeed * 10f) / 10f;
+					var factor = Mathf.Round(Settings.options.playerClimbSpeed * 10f) / 10f;
 					switch (__instance.m_ClimbingState) {
 						case ClimbingState.ClimbingUp:
-							__instance.m_ClimbSpeed *= num;
+							__instance.m_ClimbSpeed *= factor;
 							break;
 						case ClimbingState.ClimbingUpDamaged:
-							__instance.m_ClimbSpeed *= num;
+							__instance.m_ClimbSpeed *= factor;
 							break;
 						case ClimbingState.ClimbingDown:
 						case ClimbingState.ClimbingDownDamaged:
-							__instance.m_ClimbSpeed *= num;
+							__instance.m_ClimbSpeed *= factor;
 							break;
 					}
 				}
@@ -718,8 +717,8 @@ namespace CompositeModLittle {
 				if (Settings.options.fishingNextCatchTime != 0) {
 					// This runs after the original has chosen the wait and scales it by a
 					// percentage. 100 doubles the wait, and −50 halves it.
-					float meat_value = 0.01f * Settings.options.fishingNextCatchTime;
-					__instance.m_NextCatchTimeMinutes += __instance.m_NextCatchTimeMinutes * meat_value;
+					float catch_time_value = 0.01f * Settings.options.fishingNextCatchTime;
+					__instance.m_NextCatchTimeMinutes += __instance.m_NextCatchTimeMinutes * catch_time_value;
 				}
 			}
 		}
