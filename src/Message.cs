@@ -29,7 +29,7 @@ namespace CompositeModLittle
         private static readonly System.Text.StringBuilder m_PlayerPosStr = new System.Text.StringBuilder();
 
         //Color
-        private static Color m_DeHeaderColor = new Color(1.0f, 0.87058824f, 0.6784314f);
+        private static Color m_DamageEventHeaderColor = new Color(1.0f, 0.87058824f, 0.6784314f);
 
 
         //--------------------------------------Get--------------------------------------
@@ -87,33 +87,33 @@ namespace CompositeModLittle
             GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(InterfaceUtils.Panel_HUD.m_PlayerDamageEventPrefab);
             if (gameObject != null)
             {
-                PlayerDamageEvent componentInChildren = gameObject.GetComponent<PlayerDamageEvent>();
-                if (componentInChildren != null)
+                PlayerDamageEvent damageEvent = gameObject.GetComponent<PlayerDamageEvent>();
+                if (damageEvent != null)
                 {
-                    componentInChildren.m_DamageName.text = msg;
-                    componentInChildren.m_DamageType.text = header;
+                    damageEvent.m_DamageName.text = msg;
+                    damageEvent.m_DamageType.text = header;
 
-                    componentInChildren.m_Icon.spriteName = "ico_injury_foodPoisoning";
-                    componentInChildren.m_DisplayTime = showTime;
+                    damageEvent.m_Icon.spriteName = "ico_injury_foodPoisoning";
+                    damageEvent.m_DisplayTime = showTime;
                     // Resetting the active time makes the display and fade-out timers start from
                     // this moment.
-                    componentInChildren.m_TimeActive = 0.0f;
-                    componentInChildren.m_FadeOutTime = fadeoutTime;
-                    componentInChildren.m_FadeOut = true;
+                    damageEvent.m_TimeActive = 0.0f;
+                    damageEvent.m_FadeOutTime = fadeoutTime;
+                    damageEvent.m_FadeOut = true;
 
                     // The prefab's tint flags decide which parts are recoloured. Parts whose flag
                     // is off keep the prefab's colours.
-                    if (componentInChildren.m_TintIcon)
-                        componentInChildren.m_Icon.color = Color.yellow;
+                    if (damageEvent.m_TintIcon)
+                        damageEvent.m_Icon.color = Color.yellow;
 
-                    if (componentInChildren.m_TintDamageName)
-                        componentInChildren.m_DamageName.color = Color.white;
+                    if (damageEvent.m_TintDamageName)
+                        damageEvent.m_DamageName.color = Color.white;
 
-                    if (componentInChildren.m_TintDamageType)
-                        componentInChildren.m_DamageType.color = m_DeHeaderColor;
+                    if (damageEvent.m_TintDamageType)
+                        damageEvent.m_DamageType.color = m_DamageEventHeaderColor;
 
-                    if (componentInChildren.m_TintBG)
-                        componentInChildren.m_Background.color = Color.yellow;
+                    if (damageEvent.m_TintBG)
+                        damageEvent.m_Background.color = Color.yellow;
                 }
                 InterfaceUtils.Panel_HUD.m_PlayerDamageEventsGrid.AddChild(gameObject.transform);
                 // Scale and position are reset after parenting so the copy sits at the grid's
@@ -288,12 +288,12 @@ namespace CompositeModLittle
         internal static string GetScentInfoString()
         {
             float totalScentIntensity = GameUtils.Inventory.GetCurrentTotalScentIntensity();
-            ExperienceMode experienceModeDefinition = GameUtils.ExperienceModeManager.GetExperienceModeDefinition(ExperienceModeType.Pilgrim);
+            ExperienceMode pilgrimMode = GameUtils.ExperienceModeManager.GetExperienceModeDefinition(ExperienceModeType.Pilgrim);
             ExperienceMode currentExperienceMode = GameUtils.ExperienceModeManager.GetCurrentExperienceMode();
             m_ScentInfo.Length = 0;
             // In Pilgrim mode, or with no scent, the empty string is returned instead of a header,
             // so the line disappears.
-            if (currentExperienceMode == experienceModeDefinition || Utils.IsZero(totalScentIntensity, 0.0f))
+            if (currentExperienceMode == pilgrimMode || Utils.IsZero(totalScentIntensity, 0.0f))
                 return ModStr.EMPTY;
 
             m_ScentInfo.Append(ModStr.SCENT);
@@ -341,10 +341,10 @@ namespace CompositeModLittle
             // less-than-one-hour daylight text.
             if (hours < dawnTime)
             {
-                float hValue1 = dawnTime - hours;
+                float hoursToDawn = dawnTime - hours;
                 // The one-hour test uses the unrounded gap, so 0.6 hours gives the
                 // less-than-one-hour text rather than "1".
-                if (hValue1 < 1.0f)
+                if (hoursToDawn < 1.0f)
                 {
                     hoursDarkLight = Localization.Get("GAMEPLAY_LessThanOneHourDarkness");
                 }
@@ -353,7 +353,7 @@ namespace CompositeModLittle
                     hoursDarkLight = Localization.Get("GAMEPLAY_HoursOfDarkness");
                     // "{hours-value}" must match the placeholder in the localised text, or the
                     // token is shown unreplaced.
-                    hoursDarkLight = hoursDarkLight.Replace("{hours-value}", Mathf.RoundToInt(hValue1).ToString());
+                    hoursDarkLight = hoursDarkLight.Replace("{hours-value}", Mathf.RoundToInt(hoursToDawn).ToString());
                 }
             }
             else if (hours > nightStartTime)
@@ -361,21 +361,21 @@ namespace CompositeModLittle
                 // After night starts, darkness runs past midnight to dawn, so the gap is the hours
                 // left today plus the dawn time. At 20.0 with dawn at 7.0 this is 7 + 4 = 11
                 // hours. This branch has no less-than-one-hour text.
-                float hValue2 = dawnTime + (24.0f - hours);
+                float hoursToDawn = dawnTime + (24.0f - hours);
                 hoursDarkLight = Localization.Get("GAMEPLAY_HoursOfDarkness");
-                hoursDarkLight = hoursDarkLight.Replace("{hours-value}", Mathf.RoundToInt(hValue2).ToString());
+                hoursDarkLight = hoursDarkLight.Replace("{hours-value}", Mathf.RoundToInt(hoursToDawn).ToString());
             }
             else
             {
-                float hValue3 = nightStartTime - hours;
-                if (hValue3 < 1.0f)
+                float hoursToNight = nightStartTime - hours;
+                if (hoursToNight < 1.0f)
                 {
                     hoursDarkLight = Localization.Get("GAMEPLAY_LessThanOneHourDaylight");
                 }
                 else
                 {
                     hoursDarkLight = Localization.Get("GAMEPLAY_HoursOfDaylight");
-                    hoursDarkLight = hoursDarkLight.Replace("{hours-value}", Mathf.RoundToInt(hValue3).ToString());
+                    hoursDarkLight = hoursDarkLight.Replace("{hours-value}", Mathf.RoundToInt(hoursToNight).ToString());
                 }
             }
             return hoursDarkLight;
@@ -384,21 +384,18 @@ namespace CompositeModLittle
         //Weight & Capacity
         private static string GetModCapacityString(float weightKG, float effectiveCapacityKG, float capacityKG, float capacityKGBuff)
         {
-            string whiteWs = WhiteStr;
-            string redWs = RedStr;
-            string greenWs = GreenStr;
             // Builds "weight / capacity (+buff)". The weight turns red once it exceeds the
             // effective capacity, e.g. 32.50 against 30.00.
-            string str = "[-]" + whiteWs + weightKG.ToString("F2") + "[-]" + " / " + "[-]";
+            string str = "[-]" + WhiteStr + weightKG.ToString("F2") + "[-]" + " / " + "[-]";
 
             //Red & White Color
             if (weightKG > effectiveCapacityKG)
-                str = "[-]" + redWs + weightKG.ToString("F2") + "[-]" + whiteWs + " / " + "[-]";
+                str = "[-]" + RedStr + weightKG.ToString("F2") + "[-]" + WhiteStr + " / " + "[-]";
 
             string buff = string.Empty;
             // A buff of 0.01 kg or less is left out of the text.
             if (capacityKGBuff > 0.01f)
-                buff = "[-]" + greenWs + " (+" + capacityKGBuff.ToString("F2") + ")" + "[-]";
+                buff = "[-]" + GreenStr + " (+" + capacityKGBuff.ToString("F2") + ")" + "[-]";
 
             // When the effective capacity differs from the maximum, it is printed in red to show
             // it is reduced; e.g. max 30.00 with effective 25.00 gives a red "25.00".
@@ -406,7 +403,7 @@ namespace CompositeModLittle
                 str += effectiveCapacityKG.ToString("F2") + buff;
             else
             {
-                str += redWs + effectiveCapacityKG.ToString("F2") + whiteWs + buff;
+                str += RedStr + effectiveCapacityKG.ToString("F2") + WhiteStr + buff;
             }
             return str;
         }
@@ -423,9 +420,7 @@ namespace CompositeModLittle
             float capacityKG = GameUtils.Encumber.GetMaxCarryCapacityKG();
             // GetModCapacityString takes the max capacity before the buff, which differs from the
             // order the values are fetched in here.
-            string modCarry = GetModCapacityString(weightKG, effectiveCapacityKG, capacityKG, capacityKGBuff);
-
-            m_CarryCapacityInfo.Append(modCarry);
+            m_CarryCapacityInfo.Append(GetModCapacityString(weightKG, effectiveCapacityKG, capacityKG, capacityKGBuff));
 
             m_CarryCapacityInfo.Append("[-]");
             return m_CarryCapacityInfo.ToString();
@@ -435,21 +430,14 @@ namespace CompositeModLittle
         internal static string GetPlayerPositionString()
         {
             m_PlayerPosStr.Length = 0;
-            string s1 = "X:";
-            string s2, s3, s4;
-            s2 = s1 + GameUtils.PlayerPos.x.ToString("F2");
-            s1 = "Y:";
-            s3 = s1 + GameUtils.PlayerPos.y.ToString("F2");
-            s1 = "Z:";
-            s4 = s1 + GameUtils.PlayerPos.z.ToString("F2");
 
             // Starts with " || " so it can follow other text on the same line.
             m_PlayerPosStr.Append(" || 当前坐标:[ ");
-            m_PlayerPosStr.Append(s2);
+            m_PlayerPosStr.Append("X:" + GameUtils.PlayerPos.x.ToString("F2"));
             m_PlayerPosStr.Append(", ");
-            m_PlayerPosStr.Append(s3);
+            m_PlayerPosStr.Append("Y:" + GameUtils.PlayerPos.y.ToString("F2"));
             m_PlayerPosStr.Append(", ");
-            m_PlayerPosStr.Append(s4);
+            m_PlayerPosStr.Append("Z:" + GameUtils.PlayerPos.z.ToString("F2"));
             m_PlayerPosStr.Append(" ]");
             return m_PlayerPosStr.ToString();
         }
