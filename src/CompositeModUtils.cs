@@ -70,18 +70,15 @@ namespace CompositeModLittle
                 GearItem gearItem = GameUtils.PlayerManager.InstantiateItemInPlayerInventory(gi.name);
                 gearItem.m_CurrentHP = gearItem.m_MaxHP;
                 GunItem gunItem = gearItem.GetComponent<GunItem>();
-                KeroseneLampItem keroseneLampItem;
-                LiquidItem liquidItem;
                 if (gunItem)
                 {
-                    int num = gunItem.m_ClipSize;
                     // Adds a number of rounds equal to the clip size.
-                    gunItem.AddRoundsToClip(num);
+                    gunItem.AddRoundsToClip(gunItem.m_ClipSize);
                 }
-                keroseneLampItem = gearItem.GetComponent<KeroseneLampItem>();
+                KeroseneLampItem keroseneLampItem = gearItem.GetComponent<KeroseneLampItem>();
                 if (keroseneLampItem)
                     keroseneLampItem.m_CurrentFuelLiters = keroseneLampItem.m_MaxFuelLiters;
-                liquidItem = gearItem.GetComponent<LiquidItem>();
+                LiquidItem liquidItem = gearItem.GetComponent<LiquidItem>();
                 // Only containers that already have a liquid type are filled to capacity.
                 if (liquidItem && liquidItem.m_LiquidType != GearLiquidTypeEnum.None)
                     liquidItem.m_LiquidLiters = liquidItem.m_LiquidCapacityLiters;
@@ -235,8 +232,7 @@ namespace CompositeModLittle
             // item does nothing.
             if (GetPlayerSkillLevel(SkillType.FireMaking) >= 3)
             {
-                var list = m_DestroyInventoryTinderItemList;
-                if (GearNameCheck(gi, list))
+                if (GearNameCheck(gi, m_DestroyInventoryTinderItemList))
                     destroyItem = true;
             }
 
@@ -447,8 +443,7 @@ namespace CompositeModLittle
             var gi = GearItemName.Instance.GetGearItemByName(name);
             if (gi)
             {
-                var nameList = m_NotReallyStackableItemList;
-                if (gi.m_StackableItem && !GearNameCheck(gi, nameList))
+                if (gi.m_StackableItem && !GearNameCheck(gi, m_NotReallyStackableItemList))
                 {
                     // Integer Random.Range excludes its upper bound, so unit is 0 to 3.
                     var unit = UnityEngine.Random.Range(0, 4);
@@ -557,7 +552,7 @@ namespace CompositeModLittle
             // WorldToViewportPoint maps visible points into 0..1 on both axes, but points behind
             // the camera can land there too. The dot product with the camera's forward vector
             // rejects anything behind it.
-            var screenPoint = (Vector2)camera.WorldToViewportPoint(pos);
+            var screenPoint = camera.WorldToViewportPoint(pos);
             var viewingVector = (pos - cameraTransform.position).normalized;
             var dot = Vector3.Dot(cameraTransform.forward, viewingVector);
             return dot > 0.0 &&

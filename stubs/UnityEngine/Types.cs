@@ -1,16 +1,10 @@
-// Stand-in for UnityEngine's value types and static services (Vector2/3, Quaternion, Color, Mathf,
+// Stand-in for UnityEngine's value types and static services (Vector3, Quaternion, Color, Mathf,
 // Random, Time, Input, KeyCode, SceneManagement): the members the mod calls, with plain bodies.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public struct Vector2
-    {
-        public float x, y;
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
-    }
-
     public struct Vector3
     {
         public float x, y, z;
@@ -31,7 +25,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator *(float d, Vector3 a) => a * d;
-        public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
     }
 
     public struct Quaternion
