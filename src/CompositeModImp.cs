@@ -590,11 +590,10 @@ namespace CompositeModLittle {
 
                 if ( num > 0 ) {
 
-                    string numInt = num.ToString();
                     string msg = Message.ModStr.CAN_PICK_UP;
 
                     // "{value}" becomes the pickup count, so 7 items reads as 7.
-                    msg = msg.Replace( "{value}", numInt );
+                    msg = msg.Replace( "{value}", num.ToString() );
                     Message.AddHUDMessage( msg, 2.0f, false, false );
 
                     if ( Debugger.ModIsBeta )
@@ -636,13 +635,12 @@ namespace CompositeModLittle {
 
                 if ( num > 0 ) {
 
-                    string numInt = num.ToString();
                     string msg = Message.ModStr.CAN_FIND_ITEM;
 
                     // The scene placeholder takes the display name of the active Unity scene, not
                     // the raw scene name.
                     msg = msg.Replace( "{scenename}", InterfaceManager.GetNameForScene( UnityEngine.SceneManagement.SceneManager.GetActiveScene().name ) );
-                    msg = msg.Replace( "{value}", numInt );
+                    msg = msg.Replace( "{value}", num.ToString() );
                     Message.AddHUDMessage( msg, 2.0f, false, false );
 
                     if ( Debugger.ModIsBeta )

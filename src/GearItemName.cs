@@ -562,10 +562,10 @@ internal class GearItemName
 
     private int GetItemNameListsTotalWeight()
     {
-        int v = 0;
+        int total = 0;
         foreach (int value in m_GearItemListsWeightDict.Values)
-            v += value;
-        return v;
+            total += value;
+        return total;
     }
 
     /// <summary>
