@@ -557,9 +557,9 @@ namespace CompositeModLittle
         public static void Init()
         {
             options = new ();
-            // The page title is the fixed text plus whatever CompositeModUtils.GetModBetaString
-            // returns.
-            options.AddToModSettings("多项参数修改MOD ( v1.3.1" + CompositeModUtils.GetModBetaString() + ")");
+            // The page title is BuildInfo's display name and version plus whatever
+            // CompositeModUtils.GetModBetaString returns.
+            options.AddToModSettings(BuildInfo.CNName + " ( v" + BuildInfo.Version + CompositeModUtils.GetModBetaString() + ")");
         }
     }
 }
