@@ -360,11 +360,7 @@ namespace CompositeModLittle {
 					var factor = Mathf.Round(Settings.options.playerClimbSpeed * 10f) / 10f;
 					switch (__instance.m_ClimbingState) {
 						case ClimbingState.ClimbingUp:
-							__instance.m_ClimbSpeed *= factor;
-							break;
 						case ClimbingState.ClimbingUpDamaged:
-							__instance.m_ClimbSpeed *= factor;
-							break;
 						case ClimbingState.ClimbingDown:
 						case ClimbingState.ClimbingDownDamaged:
 							__instance.m_ClimbSpeed *= factor;
